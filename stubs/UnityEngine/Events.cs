@@ -1,0 +1,26 @@
+// Stand-in for the Unity engine, not Unity's code: events with run-time listeners only.
+namespace UnityEngine.Events
+{
+    public delegate void UnityAction();
+    public delegate void UnityAction<T0>(T0 arg0);
+
+    public abstract class UnityEventBase
+    {
+    }
+
+    public class UnityEvent : UnityEventBase
+    {
+        UnityAction calls;
+
+        public void AddListener(UnityAction call) => calls += call;
+        public void Invoke() => calls?.Invoke();
+    }
+
+    public class UnityEvent<T0> : UnityEventBase
+    {
+        UnityAction<T0> calls;
+
+        public void AddListener(UnityAction<T0> call) => calls += call;
+        public void Invoke(T0 arg0) => calls?.Invoke(arg0);
+    }
+}
