@@ -49,12 +49,12 @@ public class ToolManager : MonoBehaviour
             Data航线 data = list航线[i];
             item.name = data.Target;
             item.transform.Find("Target").GetComponent<Text>().text = data.Target;
-            // This shows the base price and ignores the cabin level. Get票价 adds the cabin bonus,
-            // so the two only agree at cabin level 0 until a cabin upgrade rewrites this text.
-            item.transform.Find("票价").GetComponent<Text>().text = "票价:" + list票价[i];
+            // The price includes the cabin bonus (Get票价), as after a cabin upgrade.
+            int 票价 = Get票价(i, list航线, list票价, listTarget);
+            item.transform.Find("票价").GetComponent<Text>().text = "票价:" + 票价;
             // Per-flight earnings are price times seat count, and seat count is 100 plus the seat
             // level. A price of 345 with seat level 5 gives 345 * 105 = 36225.
-            item.transform.Find("班次盈利").GetComponent<Text>().text = "班次盈利:" + (list票价[i] * (data.Level座位 + 100));
+            item.transform.Find("班次盈利").GetComponent<Text>().text = "班次盈利:" + (票价 * (data.Level座位 + 100));
             item.transform.Find("总计盈利").GetComponent<Text>().text = "总计盈利:" + data.总计盈利;
 
             item.transform.Find("航速Panel").Find("航速").GetComponent<Text>().text = "航速:" + 返回航速信息(data.Level航速);
