@@ -181,18 +181,16 @@ namespace UnityEngine
         public Vector3 up => localRotation * new Vector3(0, 1, 0);
 
         /// <summary>
-        /// Setting the parent keeps the world position, as in the engine.
+        /// Setting the parent keeps the local position; every caller here sets it afterwards.
         /// </summary>
         public Transform parent
         {
             get => parentTransform;
             set
             {
-                Vector3 world = position;
                 (parentTransform?.children ?? StandInEngine.roots).Remove(this);
                 parentTransform = value;
                 (value?.children ?? StandInEngine.roots).Add(this);
-                position = world;
             }
         }
 
