@@ -26,7 +26,7 @@ public class DataManager : MonoBehaviour
     public List<Data航线运行中> list航线运行中 = new List<Data航线运行中>();
 
     /// <summary>
-    /// Starting funds, used only when no 基础 save file exists yet.
+    /// Starting funds, used only when no readable 基础 save file exists yet.
     /// </summary>
     private int money = 3000000;
 
@@ -100,7 +100,7 @@ public class DataManager : MonoBehaviour
     private void 基础数据读取()
     {
         string filePath = Application.persistentDataPath + "/基础" + ".txt";
-        if (File.Exists(filePath))
+        if (存档可读取(filePath))
         {
             #region
             string 加密内容 = File.ReadAllText(filePath);
@@ -137,7 +137,7 @@ public class DataManager : MonoBehaviour
 
   
     /// <summary>
-    /// The same read-or-seed pattern is used for each continent: an existing file is decrypted and
+    /// The same read-or-seed pattern is used for each continent: a readable file is decrypted and
     /// parsed, otherwise the fixed city list is created.
     /// </summary>
     private void 亚洲数据读取()
@@ -146,7 +146,7 @@ public class DataManager : MonoBehaviour
 
 
         string filePath = Application.persistentDataPath + "/亚洲" + ".txt";
-        if (File.Exists(filePath))
+        if (存档可读取(filePath))
         {
             #region
             string 加密内容 = File.ReadAllText(filePath);
@@ -198,7 +198,7 @@ public class DataManager : MonoBehaviour
 
 
         string filePath = Application.persistentDataPath + "/欧洲" + ".txt";
-        if (File.Exists(filePath))
+        if (存档可读取(filePath))
         {
             #region
             string 加密内容 = File.ReadAllText(filePath);
@@ -243,7 +243,7 @@ public class DataManager : MonoBehaviour
 
 
         string filePath = Application.persistentDataPath + "/非洲" + ".txt";
-        if (File.Exists(filePath))
+        if (存档可读取(filePath))
         {
             #region
             string 加密内容 = File.ReadAllText(filePath);
@@ -284,7 +284,7 @@ public class DataManager : MonoBehaviour
 
 
         string filePath = Application.persistentDataPath + "/北美" + ".txt";
-        if (File.Exists(filePath))
+        if (存档可读取(filePath))
         {
             #region
             string 加密内容 = File.ReadAllText(filePath);
@@ -324,7 +324,7 @@ public class DataManager : MonoBehaviour
 
 
         string filePath = Application.persistentDataPath + "/南美" + ".txt";
-        if (File.Exists(filePath))
+        if (存档可读取(filePath))
         {
             #region
             string 加密内容 = File.ReadAllText(filePath);
@@ -364,7 +364,7 @@ public class DataManager : MonoBehaviour
     private void 航线运行中数据读取()
     {
         string filePath = Application.persistentDataPath + "/航线运行中" + ".txt";
-        if (File.Exists(filePath))
+        if (存档可读取(filePath))
         {
             #region
             string 加密内容 = File.ReadAllText(filePath);
@@ -386,6 +386,27 @@ public class DataManager : MonoBehaviour
         sw = File.CreateText(Application.persistentDataPath + "/航线运行中" + ".txt");
         sw.Write(s1);
         sw.Close();
+    }
+    /// <summary>
+    /// A save that is missing, or that can't be decrypted and parsed (cut short by a killed write,
+    /// say), is seeded like a missing one, so the other saves still load and are written back
+    /// intact.
+    /// </summary>
+    private bool 存档可读取(string filePath)
+    {
+        if (!File.Exists(filePath))
+        {
+            return false;
+        }
+        string 加密内容 = File.ReadAllText(filePath);
+        try
+        {
+            return JsonMapper.ToObject(解密(加密内容)).IsArray;
+        }
+        catch (Exception e) when (e is FormatException || e is CryptographicException || e is JsonException)
+        {
+            return false;
+        }
     }
     //加密算法
     private string 加密(string 加密内容)
@@ -426,8 +447,8 @@ public class DataManager : MonoBehaviour
 
         ICryptoTransform cryptoTransform = rijndaelManaged.CreateDecryptor();
 
-        // A tampered or truncated file throws here or at TransformFinalBlock, on a padding error,
-        // and nothing catches it, so Awake stops before later lists load.
+        // A tampered or truncated file throws here or at TransformFinalBlock, on a padding error;
+        // 存档可读取 catches it before a read method gets the file.
         byte[] bt1 = Convert.FromBase64String(解密内容);
 
         byte[] bt2 = cryptoTransform.TransformFinalBlock(bt1, 0, bt1.Length);

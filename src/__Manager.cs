@@ -96,8 +96,12 @@ public class 广告Manager : MonoBehaviour
     //展示激励视频
     public void ShowRewardAd()//激励视频展示
     {
-        //加载视频广告奖励
-        激励视频奖励();
+        // The ad's listener pays the reward when the video ends; with no ad loaded nothing is shown
+        // or paid.
+        if (this.rewardAd != null)
+        {
+            this.rewardAd.ShowRewardVideoAd();
+        }
     }
 
     #endregion
@@ -126,8 +130,12 @@ public class 广告Manager : MonoBehaviour
     //展示广告
     public void ShowFullScreenVideoAd()
     {
-        //数据奖励
-        新插屏奖励();
+        // The ad's listener pays the 100 stars when the video ends; with no ad loaded nothing is
+        // shown or paid.
+        if (this.fullScreenVideoAd != null)
+        {
+            this.fullScreenVideoAd.ShowFullScreenVideoAd();
+        }
     }
     /// <summary>
     /// This is read only when the next full-screen ad is requested. An ad already loaded keeps its
@@ -142,15 +150,15 @@ public class 广告Manager : MonoBehaviour
     #region 激励视频限制
 
     /// <summary>
-    /// Only the day of the month (1 to 31) stored under "day" is compared with today's. A different
-    /// number resets the count to 0 and shows the button again.
+    /// The date (yyyyMMdd) stored under "day" is compared with today's. A different number resets
+    /// the count to 0 and shows the button again.
     /// </summary>
     private void 激励视频限制()
     {
         if (PlayerPrefs.HasKey("day"))//如果存储了日期
         {
             int a = PlayerPrefs.GetInt("day");
-            int timenow = System.DateTime.Now.Day;
+            int timenow = int.Parse(System.DateTime.Now.ToString("yyyyMMdd"));
             // A missing key reads as 0.
             int adTimeNow = PlayerPrefs.GetInt("广告次数");
             if (a == timenow)//是否是同一天
@@ -175,7 +183,7 @@ public class 广告Manager : MonoBehaviour
         {
             // First run stores only the day. The count stays 0 and the button keeps its scene
             // state.
-            int a = System.DateTime.Now.Day;
+            int a = int.Parse(System.DateTime.Now.ToString("yyyyMMdd"));
             PlayerPrefs.SetInt("day", a);
             PlayerPrefs.Save();//保存数据
 
@@ -273,7 +281,11 @@ public class 广告Manager : MonoBehaviour
 
         public void OnAdClose()
         {
-            this.example.rewardAd = null;
+            if (this.example.rewardAd != null)
+            {
+                this.example.rewardAd.Dispose();
+                this.example.rewardAd = null;
+            }
         }
 
         /// <summary>

@@ -68,6 +68,15 @@ public class JobTests : GameTest
         Assert.Equal(2329180, Totals.Money);
         Assert.True(平壤.是否解锁);
         Assert.Equal("平壤", Assert.Single(DataManager.Instance.list航线运行中).Target);
+
+        // A save cut short by a killed write is seeded again; the saves after it still load.
+        Game.Quit();
+        File.WriteAllText(Path.Combine(folder, "亚洲.txt"), "");
+        Game.Start();
+        Run("click Canvas/StartPanel/开始游戏Button");
+        Assert.Equal(2329180, Totals.Money);
+        Assert.False(平壤.是否解锁);
+        Assert.Equal(5, DataManager.Instance.list南美.Count);
     }
 
     [Fact]
@@ -181,10 +190,15 @@ public class JobTests : GameTest
     [Fact]
     public void RewardedAdLoadsThenPaysFiveHundredStars()
     {
-        Play("click Canvas/激励视频Button");
+        Play();
+        广告Manager.广告.ShowRewardAd();
+        Assert.Equal(500, Totals.Star);
+
+        Run("click Canvas/激励视频Button");
         Assert.Contains("[ad] request: slot type 7, code id YOUR_REWARD_VIDEO_CODE_ID, orientation 2", Printed());
 
         Run("click Canvas/激励视频Panel/展示Button");
+        Assert.Contains("[ad] show: reward video", Printed());
         Assert.Equal(1000, Totals.Star);
         Assert.Equal("1000", Text("Canvas/星星Text"));
         Assert.Equal(1, PlayerPrefs.GetInt("广告次数"));
@@ -193,12 +207,17 @@ public class JobTests : GameTest
     [Fact]
     public void FullScreenAdAsksWithTheToggledDownloadTypeThenPaysOneHundredStars()
     {
-        Play("toggle Canvas/下载确认Toggle on", "click Canvas/插屏Button");
+        Play();
+        广告Manager.广告.ShowFullScreenVideoAd();
+        Assert.Equal(500, Totals.Star);
+
+        Run("toggle Canvas/下载确认Toggle on", "click Canvas/插屏Button");
         Assert.Contains("download type DownloadTypePopup", Printed());
         Run("toggle Canvas/下载确认Toggle off", "click Canvas/插屏Button");
         Assert.Contains("download type DownloadTypeNoPopup", Printed());
 
         Run("click Canvas/插屏Panel/展示Button");
+        Assert.Contains("[ad] show: full-screen video", Printed());
         Assert.Equal(600, Totals.Star);
         Assert.Equal("600", Text("Canvas/星星Text"));
     }

@@ -1,5 +1,6 @@
 // Stand-in for the Pangle ad SDK, not the SDK's code: the listener types that the game's code
-// implements or hands on. Only the two load callbacks are called here.
+// implements or hands on. Only the two load callbacks and the callbacks of a shown ad are called
+// here.
 namespace ByteDance.Union
 {
     public interface IRewardVideoAdListener
@@ -14,10 +15,16 @@ namespace ByteDance.Union
 
     public interface IRewardAdInteractionListener
     {
+        void OnAdShow();
+        void OnVideoComplete();
+        void OnAdClose();
     }
 
     public interface IFullScreenVideoAdInteractionListener
     {
+        void OnAdShow();
+        void OnVideoComplete();
+        void OnAdClose();
     }
 
     public interface IAppDownloadListener

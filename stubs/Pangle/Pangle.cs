@@ -1,7 +1,7 @@
 // Stand-in for the Pangle ad SDK, not the SDK's code: only the members that the game's code calls.
 // There is no ad network here. Initialising reports success; each ad request prints one line with
-// what it asked for and hands its listener a loaded ad at once. The ad's listeners are not called
-// back: 广告Manager's Show methods pay the stars themselves.
+// what it asked for and hands its listener a loaded ad at once. Showing an ad prints one line and
+// plays it through at once: its listener hears that it was shown, completed and closed.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -86,8 +86,16 @@ namespace ByteDance.Union
 
     public sealed class RewardVideoAd
     {
-        public void SetRewardAdInteractionListener(IRewardAdInteractionListener listener)
+        IRewardAdInteractionListener listener;
+
+        public void SetRewardAdInteractionListener(IRewardAdInteractionListener listener) => this.listener = listener;
+
+        public void ShowRewardVideoAd()
         {
+            Debug.Log("[ad] show: reward video, played through");
+            listener?.OnAdShow();
+            listener?.OnVideoComplete();
+            listener?.OnAdClose();
         }
 
         public void SetDownloadListener(IAppDownloadListener listener)
@@ -106,8 +114,16 @@ namespace ByteDance.Union
         /// </summary>
         public IDictionary<string, object> GetMediaExtraInfo() => new Dictionary<string, object>();
 
-        public void SetFullScreenVideoAdInteractionListener(IFullScreenVideoAdInteractionListener listener)
+        IFullScreenVideoAdInteractionListener listener;
+
+        public void SetFullScreenVideoAdInteractionListener(IFullScreenVideoAdInteractionListener listener) => this.listener = listener;
+
+        public void ShowFullScreenVideoAd()
         {
+            Debug.Log("[ad] show: full-screen video, played through");
+            listener?.OnAdShow();
+            listener?.OnVideoComplete();
+            listener?.OnAdClose();
         }
 
         public void SetDownloadListener(IAppDownloadListener listener)
