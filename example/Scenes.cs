@@ -63,25 +63,15 @@ public static class Scenes
         toolManager.startTf = capital;
 
         亚洲Panel panel亚洲 = Add<亚洲Panel>("亚洲Panel", canvas);
-        panel亚洲.toolManager = toolManager;
-        panel亚洲.航线Item = routeItem;
-        panel亚洲.gridTf = Make("Grid", panel亚洲.transform);
+        (panel亚洲.toolManager, panel亚洲.航线Item, panel亚洲.gridTf) = (toolManager, routeItem, Make("Grid", panel亚洲.transform));
         欧洲Panel panel欧洲 = Add<欧洲Panel>("欧洲Panel", canvas);
-        panel欧洲.toolManager = toolManager;
-        panel欧洲.航线Item = routeItem;
-        panel欧洲.gridTf = Make("Grid", panel欧洲.transform);
+        (panel欧洲.toolManager, panel欧洲.航线Item, panel欧洲.gridTf) = (toolManager, routeItem, Make("Grid", panel欧洲.transform));
         非洲Panel panel非洲 = Add<非洲Panel>("非洲Panel", canvas);
-        panel非洲.toolManager = toolManager;
-        panel非洲.航线Item = routeItem;
-        panel非洲.gridTf = Make("Grid", panel非洲.transform);
+        (panel非洲.toolManager, panel非洲.航线Item, panel非洲.gridTf) = (toolManager, routeItem, Make("Grid", panel非洲.transform));
         北美Panel panel北美 = Add<北美Panel>("北美Panel", canvas);
-        panel北美.toolManager = toolManager;
-        panel北美.航线Item = routeItem;
-        panel北美.gridTf = Make("Grid", panel北美.transform);
+        (panel北美.toolManager, panel北美.航线Item, panel北美.gridTf) = (toolManager, routeItem, Make("Grid", panel北美.transform));
         南美Panel panel南美 = Add<南美Panel>("南美Panel", canvas);
-        panel南美.toolManager = toolManager;
-        panel南美.航线Item = routeItem;
-        panel南美.gridTf = Make("Grid", panel南美.transform);
+        (panel南美.toolManager, panel南美.航线Item, panel南美.gridTf) = (toolManager, routeItem, Make("Grid", panel南美.transform));
 
         GameManager gameManager = Add<GameManager>("GameManager", null);
         gameManager.planeItem = plane;

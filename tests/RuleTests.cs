@@ -93,7 +93,7 @@ public class RuleTests : GameTest
         Restart();
         Assert.False(Active("Canvas/激励视频Button"));
 
-        PlayerPrefs.SetInt("day", DateTime.Now.Day % 28 + 1);
+        PlayerPrefs.SetInt("day", int.Parse(DateTime.Now.AddDays(-1).ToString("yyyyMMdd")));
         PlayerPrefs.Save();
         Restart();
         Assert.True(Active("Canvas/激励视频Button"));

@@ -93,9 +93,9 @@ namespace ByteDance.Union
         public void ShowRewardVideoAd()
         {
             Debug.Log("[ad] show: reward video, played through");
-            listener?.OnAdShow();
-            listener?.OnVideoComplete();
-            listener?.OnAdClose();
+            listener.OnAdShow();
+            listener.OnVideoComplete();
+            listener.OnAdClose();
         }
 
         public void SetDownloadListener(IAppDownloadListener listener)
@@ -121,9 +121,9 @@ namespace ByteDance.Union
         public void ShowFullScreenVideoAd()
         {
             Debug.Log("[ad] show: full-screen video, played through");
-            listener?.OnAdShow();
-            listener?.OnVideoComplete();
-            listener?.OnAdClose();
+            listener.OnAdShow();
+            listener.OnVideoComplete();
+            listener.OnAdClose();
         }
 
         public void SetDownloadListener(IAppDownloadListener listener)
