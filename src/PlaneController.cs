@@ -14,9 +14,9 @@ public class PlaneController : MonoBehaviour
     Transform currentTargetTf;
 
     string 航线Name;
-    float flaySpeed;
+    float flySpeed;
     int 班次盈利;
-    bool isFlay = true;
+    bool isFlying = true;
     string type;
     /// <summary>
     /// 控制飞机只计算一次盈利
@@ -40,8 +40,8 @@ public class PlaneController : MonoBehaviour
     }
     void Update()
     {
-        CheckPlaneFlay();
-        PlaneFlay(currentTargetTf);
+        CheckPlaneFly();
+        PlaneFly(currentTargetTf);
     }
     /// <summary>
     /// 初始化两点
@@ -95,17 +95,17 @@ public class PlaneController : MonoBehaviour
         }
     }
     //设置数据
-    public void SetData(string targetName,string flaySpeed,int 班次盈利,string type)
+    public void SetData(string targetName,string flySpeed,int 班次盈利,string type)
     {
         航线Name = targetName;
         // float.Parse uses the current culture and throws on text it cannot read.
-        this.flaySpeed = float.Parse(flaySpeed);
+        this.flySpeed = float.Parse(flySpeed);
         this.班次盈利 = 班次盈利;
         this.type = type;
     }
-    public void Set航速(string flaySpeed)
+    public void Set航速(string flySpeed)
     {
-        this.flaySpeed = float.Parse(flaySpeed);
+        this.flySpeed = float.Parse(flySpeed);
     }
     public void Set班次盈利(int 班次盈利)
     {
@@ -114,30 +114,30 @@ public class PlaneController : MonoBehaviour
     /// <summary>
     /// 飞机方向
     /// </summary>
-    void PlaneDirection(Transform tempStarTf, Transform tempTargetTf)
+    void PlaneDirection(Transform tempStartTf, Transform tempTargetTf)
     {
         //方向向量等于目标向量减去起始向量(这就是向量减法)
-        Vector3 aimLine = tempTargetTf.position - tempStarTf.position;
+        Vector3 aimLine = tempTargetTf.position - tempStartTf.position;
 
         //得出z轴需要转动的角度 因为是ZOY屏幕 这里的up是旋转z轴
         float angle;
         // Angle is unsigned, so the sign is chosen from which side the target lies on; a target to
         // the left gives a positive z rotation.
-        if (tempStarTf.position.x > tempTargetTf.position.x)
-            angle = Vector3.Angle(tempStarTf.up, aimLine);
+        if (tempStartTf.position.x > tempTargetTf.position.x)
+            angle = Vector3.Angle(tempStartTf.up, aimLine);
         else
-            angle = -Vector3.Angle(tempStarTf.up, aimLine);
+            angle = -Vector3.Angle(tempStartTf.up, aimLine);
         //旋转
         transform.localRotation = Quaternion.Euler(0, 0, angle);
     }
-    void CheckPlaneFlay()
+    void CheckPlaneFly()
     {
         // 0.01 is the arrival tolerance; MoveTowards lands exactly on the target, so this is
         // reached.
-        if (Vector2.Distance((Vector2)transform.position, currentTargetTf.position) <= 0.01f)
+        if (Vector2.Distance(transform.position, currentTargetTf.position) <= 0.01f)
         {
-            isFlay = false;
-            停靠Time -= Time.deltaTime * 1f;
+            isFlying = false;
+            停靠Time -= Time.deltaTime;
             // The counter lets the fare be paid only on the first frame of a stop, not on every
             // frame of the 5 second wait.
             if (控制盈利次数 == 1)
@@ -156,8 +156,7 @@ public class PlaneController : MonoBehaviour
                         data航线.总计盈利 += 班次盈利;
                         // Passes the route index within this continent's list, not an index across
                         // all routes.
-                        int index = i;
-                        GameManager.Instance.统计总计盈利(index, type, data航线);
+                        GameManager.Instance.统计总计盈利(i, type, data航线);
                         break;
                     }
                 }
@@ -169,7 +168,7 @@ public class PlaneController : MonoBehaviour
             // other way.
             if (停靠Time <= 0)
             {
-                isFlay = true;
+                isFlying = true;
                 停靠Time = 5;
                 控制盈利次数 = 1;
                 if (currentTargetTf == targetTf)
@@ -186,13 +185,13 @@ public class PlaneController : MonoBehaviour
             }
         }
     }
-    void PlaneFlay(Transform tempTargetTf)
+    void PlaneFly(Transform tempTargetTf)
     {
-        if (isFlay)
+        if (isFlying)
         {
-            // flaySpeed is in world units per second; for example 2 at 60 fps moves about 0.033
+            // flySpeed is in world units per second; for example 2 at 60 fps moves about 0.033
             // per frame.
-            transform.position = Vector2.MoveTowards(transform.position, tempTargetTf.position, Time.deltaTime * flaySpeed);
+            transform.position = Vector2.MoveTowards(transform.position, tempTargetTf.position, Time.deltaTime * flySpeed);
         }
     }
 }
