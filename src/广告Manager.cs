@@ -47,12 +47,12 @@ public class 广告Manager : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        Pangle.InitializeSDK(callbackmethod);
+        Pangle.InitializeSDK(OnPangleInitialized);
         // This runs before the first frame. If rewardButton is unassigned, the reset and cap
         // branches throw.
         激励视频限制();
     }
-    private static void callbackmethod(bool success, string message)
+    private static void OnPangleInitialized(bool success, string message)
     {
         //回调函数
     }
@@ -157,14 +157,14 @@ public class 广告Manager : MonoBehaviour
     {
         if (PlayerPrefs.HasKey("day"))//如果存储了日期
         {
-            int a = PlayerPrefs.GetInt("day");
-            int timenow = int.Parse(System.DateTime.Now.ToString("yyyyMMdd"));
+            int savedDay = PlayerPrefs.GetInt("day");
+            int today = int.Parse(System.DateTime.Now.ToString("yyyyMMdd"));
             // A missing key reads as 0.
-            int adTimeNow = PlayerPrefs.GetInt("广告次数");
-            if (a == timenow)//是否是同一天
+            int viewsToday = PlayerPrefs.GetInt("广告次数");
+            if (savedDay == today)//是否是同一天
             {
-                激励视频次数 = adTimeNow;
-                if (adTimeNow >= 激励视频上限次数)//是否达到上限
+                激励视频次数 = viewsToday;
+                if (viewsToday >= 激励视频上限次数)//是否达到上限
                 {
                     rewardButton.gameObject.SetActive(false);
                 }
@@ -172,9 +172,9 @@ public class 广告Manager : MonoBehaviour
             else
             {
                 //刷新上限
-                adTimeNow = 0;
-                PlayerPrefs.SetInt("广告次数", adTimeNow);
-                PlayerPrefs.SetInt("day", timenow);
+                viewsToday = 0;
+                PlayerPrefs.SetInt("广告次数", viewsToday);
+                PlayerPrefs.SetInt("day", today);
                 PlayerPrefs.Save();//保存数据
                 rewardButton.gameObject.SetActive(true);
             }
@@ -183,8 +183,8 @@ public class 广告Manager : MonoBehaviour
         {
             // First run stores only the day. The count stays 0 and the button keeps its scene
             // state.
-            int a = int.Parse(System.DateTime.Now.ToString("yyyyMMdd"));
-            PlayerPrefs.SetInt("day", a);
+            int today = int.Parse(System.DateTime.Now.ToString("yyyyMMdd"));
+            PlayerPrefs.SetInt("day", today);
             PlayerPrefs.Save();//保存数据
 
 
@@ -226,10 +226,10 @@ public class 广告Manager : MonoBehaviour
 
     private sealed class RewardVideoAdListener : IRewardVideoAdListener
     {
-        private readonly 广告Manager example;
-        public RewardVideoAdListener(广告Manager example)
+        private readonly 广告Manager manager;
+        public RewardVideoAdListener(广告Manager manager)
         {
-            this.example = example;
+            this.manager = manager;
         }
         public void OnError(int code, string message)
         {
@@ -241,9 +241,9 @@ public class 广告Manager : MonoBehaviour
         /// </summary>
         public void OnRewardVideoAdLoad(RewardVideoAd ad)
         {
-            ad.SetRewardAdInteractionListener(new RewardAdInteractionListener(this.example));
-            ad.SetDownloadListener(new AppDownloadListener(this.example));
-            this.example.rewardAd = ad;
+            ad.SetRewardAdInteractionListener(new RewardAdInteractionListener(this.manager));
+            ad.SetDownloadListener(new AppDownloadListener(this.manager));
+            this.manager.rewardAd = ad;
         }
 
         public void OnExpressRewardVideoAdLoad(ExpressRewardVideoAd ad)
@@ -262,11 +262,11 @@ public class 广告Manager : MonoBehaviour
     }
     private sealed class RewardAdInteractionListener : IRewardAdInteractionListener
     {
-        private readonly 广告Manager example;
+        private readonly 广告Manager manager;
 
-        public RewardAdInteractionListener(广告Manager example)
+        public RewardAdInteractionListener(广告Manager manager)
         {
-            this.example = example;
+            this.manager = manager;
         }
 
         public void OnAdShow()
@@ -281,10 +281,10 @@ public class 广告Manager : MonoBehaviour
 
         public void OnAdClose()
         {
-            if (this.example.rewardAd != null)
+            if (this.manager.rewardAd != null)
             {
-                this.example.rewardAd.Dispose();
-                this.example.rewardAd = null;
+                this.manager.rewardAd.Dispose();
+                this.manager.rewardAd = null;
             }
         }
 
@@ -293,12 +293,12 @@ public class 广告Manager : MonoBehaviour
         /// </summary>
         public void OnVideoSkip()
         {
-            this.example.激励视频奖励();
+            this.manager.激励视频奖励();
         }
 
         public void OnVideoComplete()
         {
-            this.example.激励视频奖励();
+            this.manager.激励视频奖励();
         }
 
         public void OnVideoError()
@@ -314,11 +314,11 @@ public class 广告Manager : MonoBehaviour
 
     private sealed class FullScreenVideoAdListener : IFullScreenVideoAdListener
     {
-        private readonly 广告Manager example;
+        private readonly 广告Manager manager;
 
-        public FullScreenVideoAdListener(广告Manager example)
+        public FullScreenVideoAdListener(广告Manager manager)
         {
-            this.example = example;
+            this.manager = manager;
         }
 
         public void OnError(int code, string message)
@@ -329,9 +329,9 @@ public class 广告Manager : MonoBehaviour
         {
             ad.GetMediaExtraInfo();
             ad.SetFullScreenVideoAdInteractionListener(
-                new FullScreenAdInteractionListener(this.example));
-            ad.SetDownloadListener(new AppDownloadListener(this.example));
-            this.example.fullScreenVideoAd = ad;
+                new FullScreenAdInteractionListener(this.manager));
+            ad.SetDownloadListener(new AppDownloadListener(this.manager));
+            this.manager.fullScreenVideoAd = ad;
         }
 
         public void OnExpressFullScreenVideoAdLoad(ExpressFullScreenVideoAd ad)
@@ -350,11 +350,11 @@ public class 广告Manager : MonoBehaviour
 
     private sealed class FullScreenAdInteractionListener : IFullScreenVideoAdInteractionListener
     {
-        private readonly 广告Manager example;
+        private readonly 广告Manager manager;
 
-        public FullScreenAdInteractionListener(广告Manager example)
+        public FullScreenAdInteractionListener(广告Manager manager)
         {
-            this.example = example;
+            this.manager = manager;
         }
 
         public void OnAdShow()
@@ -372,17 +372,17 @@ public class 广告Manager : MonoBehaviour
         {
             // The null check makes a second close do nothing. Another full-screen ad must be
             // loaded before the next show.
-            if (this.example.fullScreenVideoAd != null)
+            if (this.manager.fullScreenVideoAd != null)
             {
-                this.example.fullScreenVideoAd.Dispose();
-                this.example.fullScreenVideoAd = null;
+                this.manager.fullScreenVideoAd.Dispose();
+                this.manager.fullScreenVideoAd = null;
             }
 
         }
 
         public void OnVideoComplete()
         {
-            this.example.新插屏奖励();
+            this.manager.新插屏奖励();
         }
 
         public void OnVideoError()
@@ -395,17 +395,17 @@ public class 广告Manager : MonoBehaviour
         /// </summary>
         public void OnSkippedVideo()
         {
-            this.example.新插屏奖励();
+            this.manager.新插屏奖励();
         }
     }
 
     private sealed class AppDownloadListener : IAppDownloadListener
     {
-        private readonly 广告Manager example;
+        private readonly 广告Manager manager;
 
-        public AppDownloadListener(广告Manager example)
+        public AppDownloadListener(广告Manager manager)
         {
-            this.example = example;
+            this.manager = manager;
         }
 
         public void OnIdle()
