@@ -1,5 +1,3 @@
-using UnityEngine;
-
 /// <summary>
 /// Player totals. Star is the diamond balance that ad rewards add to.
 /// </summary>

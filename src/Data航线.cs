@@ -1,5 +1,3 @@
-using UnityEngine;
-
 /// <summary>
 /// Saved progress of one route: three upgrade levels, total profit, unlock state and a type string.
 /// </summary>

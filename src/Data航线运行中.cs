@@ -1,5 +1,3 @@
-using UnityEngine;
-
 /// <summary>
 /// A route currently in service. Unlike Data航线, it keeps speed as a string.
 /// </summary>

@@ -1,4 +1,3 @@
-using System;
 using ByteDance.Union;
 using UnityEngine;
 using UnityEngine.UI;
