@@ -6,7 +6,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// One test for each job of the game, in the order of the design's list.
+/// One test for each job of the game.
 /// </summary>
 public class JobTests : GameTest
 {
